@@ -1,0 +1,57 @@
+using Registration.GUI;
+using Registration.Managers;
+using Registration.WebSecuritySystem;
+using System.Windows.Forms;
+
+namespace Registration.Utilities
+{
+    public class WaitFormFunction : WaitForm
+    {
+        private bool result = false;
+        public bool Result
+        {
+            get { return result; }
+            set { result = value; }
+        }
+
+        private System.Threading.Thread thread;
+
+        private delegate void ReturnFromThread(bool resultz);
+
+        private void ReturnToGuiThread(bool resultz)
+        {
+            if (this.InvokeRequired)
+            {
+                ReturnFromThread del = new ReturnFromThread(ReturnToGuiThread);
+                this.Invoke(del, new object[] { resultz });
+            }
+            else
+            {
+                result = resultz;
+                Close();
+            }
+        }
+
+        public void StartFunction()
+        {
+            StartPosition = FormStartPosition.CenterScreen;
+            thread = new System.Threading.Thread(new System.Threading.ThreadStart(CheckAccountState));
+            thread.IsBackground = true;
+            thread.Start();
+            this.ShowDialog();
+        }
+
+        private void CheckAccountState()
+        {
+            SecuritySystem security = new SecuritySystem();
+            User user = UserManager.GetUser();
+            bool response = security.CheckActiveStatus(user.Serial, StartUpFunctions.GetHardwareId());
+            if (response)
+            {
+                user.HardwareId = StartUpFunctions.GetHardwareId();
+                UserManager.SaveUser(user);
+            }
+            ReturnToGuiThread(response);
+        }
+    }
+}
