@@ -10,8 +10,7 @@ namespace Registration.Utilities
     {
         public static string GetFileInAppDirectory(string relPath)
         {
-            string assemblyPath = Path.GetDirectoryName(Assembly.GetCallingAssembly().GetName().CodeBase);
-            assemblyPath = assemblyPath.Remove(0, 6);
+            string assemblyPath = Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().GetName().CodeBase).LocalPath);
             return assemblyPath + "\\" + relPath;
         }
 

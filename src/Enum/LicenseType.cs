@@ -1,0 +1,7 @@
+namespace Registration.Enum
+{
+    public enum LicenseType
+    {
+        Commercial
+    }
+}

@@ -1,0 +1,15 @@
+namespace Registration.Enum
+{
+    public enum RegFileSetting
+    {
+        Email,
+        Serial,
+        HardwareId,
+        ActivationState,
+        ActivationDate,
+        TrialStartDate,
+        TrialLastCheckDate,
+        TrialDaysTotal,
+        TrialOption
+    }
+}
