@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Registration.Managers;
 using Registration.Utilities;
-using Registration.WebSecuritySystem;
 using Xunit;
 
 namespace Registration.Tests
@@ -16,11 +14,7 @@ namespace Registration.Tests
             Host.FreshRegFile();
             string log = Application.StartupPath + "\\log.txt";
             File.Delete(log);
-            User user = new User();
-            user.Email = "user@example.com";
-            user.HardwareId = "another computer";
-            user.Serial = "serial";
-            UserManager.SaveUser(user);
+            Host.SavedUser("another computer");
 
             Assert.Equal(StartUpFunctions.GetHardwareId(), StartUpFunctions.GetHardwareId());
             Assert.False(StartUpFunctions.CheckHardwareID(true));

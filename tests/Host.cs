@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Registration.Managers;
 using Registration.Utilities;
+using Registration.WebSecuritySystem;
 
 namespace Registration.Tests
 {
@@ -27,6 +28,16 @@ namespace Registration.Tests
         {
             File.Delete(FileManager.GetFileInLocalDataFolder("reg.dat"));
             SecurityUtilities.Current.CheckRegFile();
+        }
+
+        public static User SavedUser(string hardwareId)
+        {
+            User user = new User();
+            user.Email = "user@example.com";
+            user.HardwareId = hardwareId;
+            user.Serial = "serial";
+            UserManager.SaveUser(user);
+            return user;
         }
 
         // Runs the call, closing each dialog that stays open for a second; returns their texts (Mono's MessageBoxForm) or form names.

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using Registration.Managers;
 using Registration.Utilities;
-using Registration.WebSecuritySystem;
 using Xunit;
 
 namespace Registration.Tests
@@ -14,16 +13,6 @@ namespace Registration.Tests
         {
             Host.UseServer(Host.StandIn);
             Host.FreshRegFile();
-        }
-
-        private static User SavedUser(string hardwareId)
-        {
-            User user = new User();
-            user.Email = "user@example.com";
-            user.HardwareId = hardwareId;
-            user.Serial = "serial";
-            UserManager.SaveUser(user);
-            return user;
         }
 
         [Fact]
@@ -38,7 +27,7 @@ namespace Registration.Tests
         [Fact]
         public void ReactivationWithABadSerialClearsTheRegInfo()
         {
-            Assert.Equal("Your registration information is not correct.", StartUpFunctions.ReRegister(SavedUser("")));
+            Assert.Equal("Your registration information is not correct.", StartUpFunctions.ReRegister(Host.SavedUser("")));
             Assert.True(UserManager.IsEmpty());
         }
 
@@ -46,13 +35,13 @@ namespace Registration.Tests
         public void UnreachableServerRaisesWebException()
         {
             Host.UseServer("http://localhost:1/SecuritySystem.asmx");
-            Assert.Throws<WebException>(() => StartUpFunctions.ReRegister(SavedUser("")));
+            Assert.Throws<WebException>(() => StartUpFunctions.ReRegister(Host.SavedUser("")));
         }
 
         [Fact]
         public void AccountAwaitingActivationIsNotConfirmed()
         {
-            SavedUser("saved");
+            Host.SavedUser("saved");
             new SettingManager().SaveActivationStatus(StartUpFunctions.ActivationState.WaitForActivation);
             bool confirmed = true;
             Assert.Empty(Host.AnswerDialogs(() => confirmed = StartUpFunctions.CheckAccoutStatus()));

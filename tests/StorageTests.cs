@@ -18,11 +18,7 @@ namespace Registration.Tests
             Assert.Equal(StartUpFunctions.ActivationState.NotRegisterd, manager.GetActivationState());
             Assert.Equal(DateTime.MinValue, manager.GetTrialStartDate());
 
-            User user = new User();
-            user.Email = "user@example.com";
-            user.HardwareId = "hardware";
-            user.Serial = "serial";
-            UserManager.SaveUser(user);
+            Host.SavedUser("hardware");
             manager.SaveActivationStatus(StartUpFunctions.ActivationState.WaitForActivation);
             User saved = UserManager.GetUser();
             Assert.Equal(new[] { "user@example.com", "hardware", "serial" }, new[] { saved.Email, saved.HardwareId, saved.Serial });
