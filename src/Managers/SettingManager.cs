@@ -71,7 +71,7 @@ namespace Registration.Managers
         public void SaveActivationStatus(StartUpFunctions.ActivationState activationStatus)
         {
             Object[] regInfo = SecurityUtilities.Current.GetRegInfo();
-            regInfo[3] = ((int)activationStatus).ToString();
+            regInfo[(int)RegFileSetting.ActivationState] = ((int)activationStatus).ToString();
             SecurityUtilities.Current.SetRegInfo(regInfo);
         }
     }

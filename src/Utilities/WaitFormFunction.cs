@@ -16,18 +16,18 @@ namespace Registration.Utilities
 
         private System.Threading.Thread thread;
 
-        private delegate void ReturnFromThread(bool resultz);
+        private delegate void ReturnFromThread(bool response);
 
-        private void ReturnToGuiThread(bool resultz)
+        private void ReturnToGuiThread(bool response)
         {
             if (this.InvokeRequired)
             {
                 ReturnFromThread del = new ReturnFromThread(ReturnToGuiThread);
-                this.Invoke(del, new object[] { resultz });
+                this.Invoke(del, new object[] { response });
             }
             else
             {
-                result = resultz;
+                result = response;
                 Close();
             }
         }
